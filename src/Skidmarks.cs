@@ -1,0 +1,20 @@
+
+using UnityEngine;
+
+// The SkidmarksManager: keeps the wheels' marks; drawing them is the renderer's part.
+public class Skidmarks : MonoBehaviour {
+	public struct Mark {
+		public Vector3 pos, normal;
+		public float intensity;
+		public int lastIndex;		// -1 = none
+	}
+
+	public Mark[] marks = new Mark[1024];	// A ring: when it is full, the oldest mark is overwritten
+	public int markCount;
+
+	public int AddSkidMark (Vector3 pos, Vector3 normal, float intensity, int lastIndex) {
+		int index = markCount++ % marks.Length;
+		marks[index] = new Mark { pos = pos, normal = normal, intensity = intensity, lastIndex = lastIndex };
+		return index;
+	}
+}
