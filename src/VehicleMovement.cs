@@ -164,6 +164,7 @@ public class VehicleMovement : MonoBehaviour {
 
 
 	public void SpeedZero() {
+		speed = 0;
 	}
 
 
