@@ -1,4 +1,4 @@
-// The start: plays the engine's part (see README).
+// The start: plays the engine's part.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -63,7 +63,7 @@ public class Example {
 			Transform t = vehicle.transform;
 			Console.WriteLine("position {0:F2} {1:F2} {2:F2} yaw {3:F1} speed {4:F2} throttle {5:F2} pitch {6:F3} mute {7} on {8} rotor {9:F1} marks {10} gameover {11}",
 				t.position.x, t.position.y, t.position.z, t.eulerAngles.y, movement.speed, movement.throttle, movement.audio.pitch,
-				movement.audio.mute, movement.active, rotor.transform.eulerAngles.y, skidmarks.markCount, VehicleMovement.gameover);
+				movement.audio.mute, movement.enabled, rotor.transform.eulerAngles.y, skidmarks.markCount, VehicleMovement.gameover);
 		}
 	}
 }

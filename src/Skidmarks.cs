@@ -1,7 +1,7 @@
 
 using UnityEngine;
 
-// The SkidmarksManager: keeps the wheels' marks; drawing them is the renderer's part.
+// The SkidmarksManager: keeps the marks; drawing them is the renderer's part.
 public class Skidmarks : MonoBehaviour {
 	public struct Mark {
 		public Vector3 pos, normal;
@@ -9,7 +9,7 @@ public class Skidmarks : MonoBehaviour {
 		public int lastIndex;		// -1 = none
 	}
 
-	public Mark[] marks = new Mark[1024];	// A ring: when it is full, the oldest mark is overwritten
+	public Mark[] marks = new Mark[1024];	// A ring: once full, the oldest is overwritten
 	public int markCount;
 
 	public int AddSkidMark (Vector3 pos, Vector3 normal, float intensity, int lastIndex) {

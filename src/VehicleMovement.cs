@@ -40,7 +40,7 @@ public class VehicleMovement : MonoBehaviour {
 
 		// Any existing Rigidbody is replaced by a fresh one, so mass, drag and constraints come
 		// only from these fields.
-		if(rigidbody){ Destroy(rigidbody); }
+		if(rigidbody){ DestroyImmediate(rigidbody); }
 		gameObject.AddComponent(typeof(Rigidbody));
 		rigidbody.mass = mass;
 		rigidbody.angularDrag = angularDrag;
@@ -62,6 +62,8 @@ public class VehicleMovement : MonoBehaviour {
 			// Speed builds up from vertical input. For example, with valueY 1 and acceleration 10
 			// at 60 fps it grows by about 0.17 each frame.
 			speed += valueY * acceleration * Time.deltaTime;
+			if(speed > maxspeed) speed = maxspeed;
+			else if(speed < minspeed) speed = minspeed;
 
 			// With no vertical input, speed eases toward zero at 2 units per second.
 			if (valueY == 0f) {
@@ -93,8 +95,8 @@ public class VehicleMovement : MonoBehaviour {
 			audio.pitch = 0.5f + Mathf.Abs(speed) * 0.01f;
 
 
-			// Force velocity to axis
-			rigidbody.velocity = new Vector3(0, y, 0);
+			// Force velocity to axis when not crashed
+			if (gameover == 0) rigidbody.velocity = new Vector3(0, y, 0);
 
 
 			// Rotate

@@ -7,7 +7,7 @@ public class on_off_mashin : MonoBehaviour {
 		// Pressing R toggles the VehicleMovement component and, in the next check, flips the mute
 		// on this object's audio.
 		if (Input.GetKeyDown("r")) {
-			GetComponent("VehicleMovement").active = !GetComponent("VehicleMovement").active;
+			((MonoBehaviour)GetComponent("VehicleMovement")).enabled = !((MonoBehaviour)GetComponent("VehicleMovement")).enabled;
 		}
 		
 		if (Input.GetKeyDown("r")) {

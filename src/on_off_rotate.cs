@@ -6,7 +6,7 @@ public class on_off_rotate : MonoBehaviour {
 		
 		// Pressing R toggles moverscript, the same key that on_off_mashin uses.
 		if (Input.GetKeyDown("r")) {
-			GetComponent("moverscript").active = !GetComponent("moverscript").active;
+			((MonoBehaviour)GetComponent("moverscript")).enabled = !((MonoBehaviour)GetComponent("moverscript")).enabled;
 		}
 		
 	}

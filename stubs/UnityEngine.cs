@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine, not rebuilt: what the scripts call and the engine supplies.
+// A plain stand-in for the Unity engine: only what the scripts call and the engine supplies.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,7 +25,7 @@ public static class Time {
 
 public static class Input {
 	public static Vector3 acceleration;
-	public static List<string> keys = new List<string>(), lastKeys = new List<string>();
+	public static List<string> keys = new List<string>(), lastKeys;
 	public static Dictionary<string, float> axes = new Dictionary<string, float>();
 	public static bool GetKey (string name) { return keys.Contains(name); }
 	public static bool GetKeyDown (string name) { return GetKey(name) && !lastKeys.Contains(name); }
@@ -41,7 +41,7 @@ public static class Application {
 }
 
 public class Object {
-	public static void Destroy (Component obj) { obj.gameObject.components.Remove(obj); }
+	public static void DestroyImmediate (Component obj) { obj.gameObject.components.Remove(obj); }
 	public static Object FindObjectOfType (Type type) { return GameObject.scene.SelectMany(obj => obj.components).FirstOrDefault(type.IsInstanceOfType); }
 	public static implicit operator bool (Object obj) { return obj != null; }
 }
@@ -68,14 +68,13 @@ public class GameObject : Object {
 	public void SendMessage (string methodName, params object[] value) {
 		foreach (Component component in components.ToArray()) {
 			MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (component.active && method != null) method.Invoke(component, value);
+			if (method != null && ((MonoBehaviour)component).enabled) method.Invoke(component, value);
 		}
 	}
 }
 
 public class Component : Object {
 	public GameObject gameObject;
-	public bool active = true;	// Off, it gets no messages
 	public Transform transform { get { return gameObject.transform; } }
 	public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 	public AudioSource audio { get { return (AudioSource)GetComponent(typeof(AudioSource)); } }
@@ -84,6 +83,7 @@ public class Component : Object {
 }
 
 public class MonoBehaviour : Component {
+	public bool enabled = true;	// Off, it gets no messages
 	public static void print (object message) { Debug.Log(message); }
 }
 
@@ -99,7 +99,7 @@ public class Transform : Component {
 }
 
 public enum RigidbodyInterpolation { None, Interpolate }
-public enum RigidbodyConstraints { None, FreezeRotationX = 1, FreezeRotationZ = 2 }
+public enum RigidbodyConstraints { FreezeRotationX = 1, FreezeRotationZ = 2 }
 
 public class Rigidbody : Component {
 	public float mass = 1, angularDrag;

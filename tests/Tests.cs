@@ -34,8 +34,8 @@ public class Tests {
 		Assert.Equal(0.3f, movement.transform.position.z, 3);
 		Assert.Equal(18, movement.transform.eulerAngles.y, 3);
 		Assert.Equal(0.52f, movement.audio.pitch, 3);
-		Run("");
-		Assert.Equal(1.8f, movement.speed, 3);
+		Run("vertical=100", "");
+		Assert.Equal(19.8f, movement.speed, 3);
 	}
 
 	[Fact]
@@ -51,7 +51,7 @@ public class Tests {
 
 	[Fact]
 	public void CrashPushesOnceAndEnterRecovers () {
-		Run("gameover=1");
+		Run("gameover=1", "");
 		Assert.Equal(2, movement.rigidbody.velocity.z, 3);
 		Run("horizontal=1 enter");
 		Assert.Equal(new Vector3(0, 1.67f, 0), movement.transform.position);
@@ -93,11 +93,11 @@ public class Tests {
 	[Fact]
 	public void RSwitchesTheEngineAndTheRotor () {
 		Run("r", "r");
-		Assert.False(movement.active);
+		Assert.False(movement.enabled);
 		Assert.True(movement.audio.mute);
 		Assert.Equal(36, Example.rotor.transform.eulerAngles.y, 3);
 		Run("", "r", "");
-		Assert.True(movement.active);
+		Assert.True(movement.enabled);
 		Assert.False(movement.audio.mute);
 		Assert.Equal(72, Example.rotor.transform.eulerAngles.y, 3);
 	}
@@ -113,12 +113,10 @@ public class Tests {
 
 	[Fact]
 	public void WheelWithoutSkidmarksDrawsNone () {
-		GameObject.scene.Clear();
-		GameObject wheel = new GameObject();
-		((WheelCollider)wheel.AddComponent(typeof(WheelCollider))).groundHit.sidewaysSlip = 8;
-		wheel.AddComponent(typeof(WheelSkidEmitter));
-		wheel.SendMessage("Start");
-		wheel.SendMessage("FixedUpdate");
+		GameObject.scene.Remove(Example.skidmarks.gameObject);
+		Example.wheel.gameObject.AddComponent(typeof(WheelSkidEmitter));
+		Example.wheel.gameObject.SendMessage("Start");
+		Run("slip=8");
 		Assert.Contains("No skidmarks object found", log.ToString());
 	}
 }
