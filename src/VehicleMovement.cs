@@ -76,7 +76,7 @@ public class VehicleMovement : MonoBehaviour {
 			
 			//tilt
 			y = (Input.acceleration.y * throttle) * Time.deltaTime;
-			transform.Translate(0,y, (0) * Time.deltaTime);
+			transform.Translate(0,y, 0);
 			
 			
 			
