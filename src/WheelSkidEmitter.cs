@@ -17,7 +17,7 @@ public class WheelSkidEmitter : MonoBehaviour {
 		wheel_col = (WheelCollider)GetComponent(typeof(WheelCollider));				
 		
 		// Finds the skidmark scripts. If none could be found, we can't render anything, therefore we throw a warning in the log
-		if ((Skidmarks)FindObjectOfType(typeof(Skidmarks)))	{
+		if (FindObjectOfType(typeof(Skidmarks)))	{
 			skidmarks = (Skidmarks)FindObjectOfType(typeof(Skidmarks));
 		}
 		else {
