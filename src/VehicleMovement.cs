@@ -3,7 +3,7 @@ using System;
 
 public class VehicleMovement : MonoBehaviour {
 
-	float z,y;
+	float yaw,y;
 
 	public float turn,throttle,maxtur,mintur,speed,maxspeed = 20f,minspeed = -0.25f,acceleration,acceleration2;
 	public int mass = 5; 
@@ -85,10 +85,10 @@ public class VehicleMovement : MonoBehaviour {
 			else if(throttle < mintur) throttle = mintur;
 
 
-			z = (-1 * valueX) * Time.deltaTime * -turn;
+			yaw = (-1 * valueX) * Time.deltaTime * -turn;
 
 			
-			transform.Rotate(0, z, 0);
+			transform.Rotate(0, yaw, 0);
 			
 			
 			//engine sound
@@ -100,7 +100,7 @@ public class VehicleMovement : MonoBehaviour {
 
 
 			// Rotate
-			transform.Rotate(0, z, 0);
+			transform.Rotate(0, yaw, 0);
 
 
 			// In state 2, Enter or Return clears the crash and puts the vehicle back at the start
