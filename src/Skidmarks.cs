@@ -1,4 +1,3 @@
-
 using UnityEngine;
 
 // The SkidmarksManager: keeps the marks; drawing them is the renderer's part.
