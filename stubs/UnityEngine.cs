@@ -25,7 +25,7 @@ public static class Time {
 
 public static class Input {
 	public static Vector3 acceleration;
-	public static List<string> keys = new List<string>(), lastKeys;
+	public static List<string> keys = new List<string>(), lastKeys = new List<string>();
 	public static Dictionary<string, float> axes = new Dictionary<string, float>();
 	public static bool GetKey (string name) { return keys.Contains(name); }
 	public static bool GetKeyDown (string name) { return GetKey(name) && !lastKeys.Contains(name); }
